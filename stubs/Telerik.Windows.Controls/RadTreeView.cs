@@ -27,14 +27,14 @@ namespace Telerik.Windows.Controls
         protected override void PrepareContainerForItemOverride(DependencyObject element, object item)
         {
             base.PrepareContainerForItemOverride(element, item);
-            OnItemPrepared(this, (RadTreeViewItem)element);
+            OnItemPrepared((RadTreeViewItem)element);
         }
 
-        internal static void OnItemPrepared(RadTreeView tree, RadTreeViewItem item)
+        internal void OnItemPrepared(RadTreeViewItem item)
         {
-            item.ParentTreeView = tree;
-            if (tree.ItemPrepared != null)
-                tree.ItemPrepared(tree, new RadTreeViewItemPreparedEventArgs(item));
+            item.ParentTreeView = this;
+            if (ItemPrepared != null)
+                ItemPrepared(this, new RadTreeViewItemPreparedEventArgs(item));
         }
 
         internal void OnEdited(RadTreeViewItem item, string newText)

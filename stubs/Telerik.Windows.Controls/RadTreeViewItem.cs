@@ -23,7 +23,7 @@ namespace Telerik.Windows.Controls
         protected override void PrepareContainerForItemOverride(DependencyObject element, object item)
         {
             base.PrepareContainerForItemOverride(element, item);
-            RadTreeView.OnItemPrepared(ParentTreeView, (RadTreeViewItem)element);
+            ParentTreeView.OnItemPrepared((RadTreeViewItem)element);
         }
 
         /// <summary>
