@@ -27,12 +27,12 @@ namespace WPF_Tests
             this.Header = header;
             this.Items = new ObservableCollection<Item>();
         }
-        public Item(string header, ObservableCollection<Item> Items)
+        public Item(string header, ObservableCollection<Item> items)
         {
             this.Header = header;
             // The caller's collection is kept, not copied, so its later changes show here; null
             // becomes an empty list.
-            this.Items = Items ?? new ObservableCollection<Item>();
+            this.Items = items ?? new ObservableCollection<Item>();
         }
         #endregion
     }
